@@ -38,6 +38,9 @@ public class MyConnectionTests
         else
             _db.rollbackTransaction();
         Assert.Null(transaction.Connection);
+        _db.beginTransaction();
+        Assert.NotSame(transaction, _db.transaction);
+        _db.commitTransaction();
         _db.closeConnection();
     }
 

@@ -43,6 +43,7 @@ namespace CommonLibrary
             {
                 if (transaction != null)
                     transaction.Commit();
+                transaction = null;
             }
         }
 
@@ -52,6 +53,7 @@ namespace CommonLibrary
             {
                 if (transaction != null)
                     transaction.Rollback();
+                transaction = null;
             }
         }
 
