@@ -27,8 +27,7 @@ namespace Example
 
         static void report(string step, MyConnection db)
         {
-            bool open = db.transaction != null && db.transaction.Connection != null;
-            Console.WriteLine(step + ": connection " + db.connection.State + ", transaction " + (open ? "open" : "none"));
+            Console.WriteLine(step + ": connection " + db.connection.State + ", transaction " + (db.transaction != null ? "open" : "none"));
         }
     }
 }
