@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using System.Configuration;
